@@ -220,227 +220,30 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 		private void algoritamStart()
 		{
 			start = System.DateTime.Now;
-			int nepromjenjeniGenerac = 0;
-			System.Random r = new System.Random();
 			labelGen.Text = "";
 			labelVrijeme.Text = "";
-			switch (parametri.VrstaSelekcije)
-			{
-				case((short)0)://prirodna selekcija
-				
-					TSPAlg = new Algoritam(parametri.VelPopulacije,brGradova,(int)parametri.VjerojatnostKrizanja,parametri.Epsilon,kord);
-					najbolji = TSPAlg.nadjiNajboljeg();
-					crtajStazu = true;
-					CrtacaPloca.Invalidate();
-					crtajStazu = false;
-					// The cut points are fixed for the whole run and used only by partially
-					// matched crossover. The loop forces ots1 > ots2, and both fall in
-					// 1..brGradova-1. With 2 cities no pair satisfies this, so the loop never
-					// ends.
-					int ots1 = r.Next(1,brGradova);
-					int ots2;
-					do
-					{
-						ots2 = r.Next(1,brGradova);
-					}
-					while (ots1<=ots2);
-					while (true)
-					{
-						if (crtajStazu)
-						{
-							CrtacaPloca.Invalidate();
-						}
-						crtajStazu = false;
-						TSPAlg.PrirodnaSelekcija();
-						// This is the number of children per generation, as a percentage of the
-						// population. For example, a population of 100 at 60% gives 60 children,
-						// and parents are drawn only from the first 40 entries of SortPop.
-						int brojDijelova = (parametri.VelPopulacije) * (parametri.VjerojatnostKrizanja) / 100;
-						TSPAlg.Populacija.Clear();
-						for (int m = 0; m < brojDijelova; m++)
-						{
-							int i, j;
-							i = r.Next((parametri.VelPopulacije) - brojDijelova);
-							// Two distinct parents are required. If VelPopulacije - brojDijelova
-							// is 1, this loop never exits.
-							do
-							{
-								j = r.Next((parametri.VelPopulacije) - brojDijelova);
-							}
-							while (i==j);
-							Kromosom dijete = krizaj( (Kromosom)TSPAlg.SortPop[i], (Kromosom)TSPAlg.SortPop[j], parametri.VrstaKrizanja, ots1, ots2);
-							TSPAlg.Populacija.Add(dijete);
-						}
-						brojDijelova = (TSPAlg.Populacija.Count) * (parametri.VjerojatnostMutacije) / 100;
-						for (int i = 0; i < brojDijelova; i++)
-						{
-							System.Collections.ArrayList indeksi = new System.Collections.ArrayList();
-							int k;
-							// indeksi is recreated on every pass, so the same chromosome can be
-							// mutated more than once in one generation.
-							do
-							{
-								k = r.Next(TSPAlg.Populacija.Count);
-							}
-							while (indeksi.IndexOf(k) != -1);
-							indeksi.Add(k);
-							TSPAlg.Populacija[k] = mutiraj((Kromosom)TSPAlg.Populacija[k], parametri.VrstaMutacije);
-						}
-						// The survivors in SortPop are added back after the children, so the
-						// population size returns to VelPopulacije.
-						foreach (object o in TSPAlg.SortPop)
-						{
-							TSPAlg.Populacija.Add(o);
-						}
-						Kromosom pomocni = TSPAlg.nadjiNajboljeg();
-						// The best route is copied rather than referenced, because pomocni can
-						// later be altered or cleared along with the population.
-						if (najbolji.DuljinaPuta>pomocni.DuljinaPuta)
-						{
-							najbolji.DuljinaPuta = pomocni.DuljinaPuta;
-							najbolji.Chromosome.Clear();
-							foreach( object o in pomocni.Chromosome)
-							{
-								najbolji.Chromosome.Add(o);
-							}
-							// crtajStazu doubles as the "improved this generation" flag. The stop
-							// check below reads it before the next loop pass clears it.
-							crtajStazu = true;
-						}
-						// Under condition 0, nepromjenjeniGenerac simply counts generations,
-						// because it is only reset under condition 1.
-						if (parametri.UvjetZaustavljanja == 0 && parametri.BrojGeneracija == nepromjenjeniGenerac)
-						{
-							break;
-						}
-						if (parametri.UvjetZaustavljanja == 1)
-						{
-							if (parametri.NepromjenjeniNajbolji == nepromjenjeniGenerac)
-							{
-								break;
-							}
-							else if (crtajStazu)
-							{
-								nepromjenjeniGenerac = 0;
-							}
-						}
-				
-						nepromjenjeniGenerac++;
-						TSPAlg.SortPop.Clear();
-					}
-					crtajStazu = false;
-					break;
-				
-				case((short)1)://turnirska selekcija
-
-					TSPAlg = new Algoritam(parametri.VelPopulacije,brGradova,kord);
-					najbolji = TSPAlg.nadjiNajboljeg();
-					crtajStazu = true;
-					CrtacaPloca.Invalidate();
-					crtajStazu = false;
-					int ot1 = r.Next(1,brGradova);
-					int ot2;
-					do
-					{
-						ot2 = r.Next(1,brGradova);
-					}
-					while (ot1<=ot2);
-					while (true)
-					{
-						labelGen.Text = "Generacija/Nepromjenjeni: " + nepromjenjeniGenerac.ToString() +", "+ "Najkraca staza: " + najbolji.DuljinaPuta.ToString() ;
-						if (crtajStazu)
-						{
-							CrtacaPloca.Invalidate();
-						}
-						crtajStazu = false;
-						System.Collections.ArrayList pomocni = new System.Collections.ArrayList();
-						System.Collections.ArrayList pomocni3 = new System.Collections.ArrayList();
-						int brojDijelova = System.Convert.ToInt32((parametri.VelPopulacije)*(parametri.VjerojatnostKrizanja)/100);
-						// This pre-draws which child indices get mutated. Duplicates can occur, so
-						// fewer children than the percentage suggests may end up mutated.
-						for (int i = 0; i < brojDijelova * parametri.VjerojatnostMutacije / 100; i++)
-						{
-							pomocni3.Add(r.Next(brojDijelova));
-						}
-						for (int i=0; i<brojDijelova; i++)
-						{
-							// The current best is the starting point for the search for the worst
-							// tournament member, so any entrant that is longer replaces it.
-							Kromosom najgori=TSPAlg.nadjiNajboljeg();
-							for(int j=0; j<parametri.VelTurnira; j++)
-							{
-								int rod = r.Next(parametri.VelPopulacije);
-								if (pomocni.Contains(TSPAlg.Populacija[rod]))
-								{
-									// Each tournament entrant must be a distinct chromosome, so
-									// the draw is repeated. This requires VelTurnira <=
-									// VelPopulacije. The tournament also needs at least two
-									// members left after the worst is removed, or the parent draw
-									// below never ends.
-									j--;
-									continue;
-								}
-								pomocni.Add(TSPAlg.Populacija[rod]);
-								if (((Kromosom)pomocni[j]).DuljinaPuta>najgori.DuljinaPuta)
-									najgori=(Kromosom)pomocni[j];
-							}
-							pomocni.Remove(najgori);
-							// The tournament loser is replaced by the child, which keeps the
-							// population size constant.
-							TSPAlg.Populacija.Remove(najgori);
-							int RodA=r.Next(pomocni.Count);
-							int RodB;
-							do
-							{
-								RodB=r.Next(pomocni.Count);
-							}
-							while (RodA == RodB);
-							Kromosom dijete=krizaj((Kromosom)pomocni[RodA], (Kromosom)pomocni[RodB], parametri.VrstaKrizanja, ot1, ot2);
-							if (pomocni3.Contains(i))
-							{
-								TSPAlg.Populacija.Add(mutiraj(dijete, parametri.VrstaMutacije));
-							}
-							else
-								TSPAlg.Populacija.Add(dijete);
-
-							pomocni.Clear();
-						}
-						Kromosom pomocni2 = TSPAlg.nadjiNajboljeg();
-						if (najbolji.DuljinaPuta > pomocni2.DuljinaPuta)
-						{
-							najbolji.DuljinaPuta = pomocni2.DuljinaPuta;
-							najbolji.Chromosome.Clear();
-							foreach( object o in pomocni2.Chromosome)
-							{
-								najbolji.Chromosome.Add(o);
-							}
-							crtajStazu = true;
-						}
-						
-						if (parametri.UvjetZaustavljanja == 0 && parametri.BrojGeneracija == nepromjenjeniGenerac)
-						{
-							break;
-						}
-						if (parametri.UvjetZaustavljanja == 1)
-						{
-							if (parametri.NepromjenjeniNajbolji == nepromjenjeniGenerac)
-							{
-								break;
-							}
-							else if (crtajStazu)
-							{
-								nepromjenjeniGenerac = 0;
-							}
-						}
-				
-						nepromjenjeniGenerac++;
-					}
-					crtajStazu = false;
-					break;
-			}
+			najbolji = Algoritam.Pokreni(parametri, brGradova, kord, generacija);
 			stop = System.DateTime.Now;
 			interval = stop-start;
 			crtajStazu = true;
+		}
+
+		/// <summary>
+		/// Poziva se na pocetku svake generacije: pamti algoritam i najboljeg, ispisuje generaciju
+		/// kod turnirske selekcije i crta stazu kad se najbolji poboljsao
+		/// </summary>
+		private void generacija(Algoritam alg, Kromosom naj, int nepromjenjeniGenerac, bool poboljsan)
+		{
+			TSPAlg = alg;
+			najbolji = naj;
+			if (parametri.VrstaSelekcije == 1)
+				labelGen.Text = "Generacija/Nepromjenjeni: " + nepromjenjeniGenerac.ToString() +", "+ "Najkraca staza: " + najbolji.DuljinaPuta.ToString() ;
+			crtajStazu = poboljsan;
+			if (crtajStazu)
+			{
+				CrtacaPloca.Invalidate();
+			}
+			crtajStazu = false;
 		}
 
 		/// <summary>
@@ -683,38 +486,6 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 		private void TSPInterface_Closed(object sender, System.EventArgs e)
 		{
 			this.Dispose();
-		}
-
-		/// <summary>
-		/// Odabir jednog od moguca tri tipa krizanja
-		/// </summary>
-		Kromosom krizaj(Kromosom rod1, Kromosom rod2, short tipKrizanja, int t1, int t2)
-		{
-			switch (tipKrizanja)
-			{
-				case((short)0):
-					return TSPAlg.GreedySubtourCrossover(rod1, rod2);
-				case((short)1):
-					return TSPAlg.GreedyCrossover(rod1, rod2);
-				default:
-					return TSPAlg.PartiallyMatchedCrossover(rod1, rod2, t1, t2);
-			}
-		}
-
-		/// <summary>
-		/// Odabir jednog od moguca tri tipa mutacije
-		/// </summary>
-		Kromosom mutiraj(Kromosom dijete, short tipMutacije)
-		{
-			switch (tipMutacije)
-			{
-				case((short)0):
-					return TSPAlg.JednostavnaMutacija(dijete);
-				case((short)1):
-					return TSPAlg.GreedySwapMutacija(dijete);
-				default:
-					return TSPAlg._2opt(dijete);
-			}
 		}
 	}
 }
