@@ -103,6 +103,17 @@ namespace P_MedianProblem
             // through its input text.
             return DynamicalCall.GetInputParser(inputParserType, "", Assembly.GetExecutingAssembly());
         }
+        protected override void MakeNewProblem()
+        {
+            rtbProblem.Clear();
+            rtbProblem.BringToFront();
+        }
+
+        protected override string ProblemToString()
+        {
+            return rtbProblem.Text;
+        }
+
         #region ISerializable Members
 
         public P_MedianProblem(SerializationInfo info, StreamingContext context)

@@ -88,6 +88,15 @@ namespace QuadraticAssignmentProblem
             // started.
             return DynamicalCall.GetInputParser(inputParserType, "", System.Reflection.Assembly.GetExecutingAssembly());
         }
+        protected override void MakeNewProblem()
+        {
+            this.rtbProblem.Clear();
+            this.rtbProblem.BringToFront();
+        }
+        protected override String ProblemToString()
+        {
+            return this.rtbProblem.Text;
+        }
         #endregion
 
         #region Serialization

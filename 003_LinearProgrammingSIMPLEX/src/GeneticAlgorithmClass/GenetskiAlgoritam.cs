@@ -254,6 +254,21 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
             }
             return k1.RealniElementi;
         }
+        /// <summary>
+        /// Appends the text to status and scrolls to it. From another thread the append is handed
+        /// to the window's thread, because scrolling the box from a worker thread blocks it.
+        /// </summary>
+        private static void Ispisi(RichTextBox status, string tekst)
+        {
+            if (status.InvokeRequired)
+                status.BeginInvoke(new MethodInvoker(delegate { Ispisi(status, tekst); }));
+            else
+            {
+                status.AppendText(tekst);
+                status.ScrollToCaret();
+            }
+        }
+
         public Vektor PokreniGA(Problem p, RichTextBox status, bool ponavljanje)
         {
             StvoriPopulaciju(p);
@@ -293,11 +308,10 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                         // reported are not repeated.
                         if (maxOrMinFunkCilja > najmanjiKromosom.Dobrota)
                         {
-                            status.AppendText("Generacaija " + brojGen + " :: ");
+                            Ispisi(status, "Generacaija " + brojGen + " :: ");
                             for (int i = 0; i < p.DimenzijaProblema; i++)
-                                status.AppendText("\n\t x" + (i + 1) + " = " + najmanjiKromosom.RealniElementi[i]);
-                            status.AppendText("\n\t Funkcija cilja = " + najmanjiKromosom.Dobrota + "\n");
-                            status.ScrollToCaret();
+                                Ispisi(status, "\n\t x" + (i + 1) + " = " + najmanjiKromosom.RealniElementi[i]);
+                            Ispisi(status, "\n\t Funkcija cilja = " + najmanjiKromosom.Dobrota + "\n");
                             maxOrMinFunkCilja = najmanjiKromosom.Dobrota;
                         }
                     }
@@ -309,11 +323,10 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                     {
                         if (maxOrMinFunkCilja < najvecKromosom.Dobrota)
                         {
-                            status.AppendText("Generacaija " + brojGen + " :: ");
+                            Ispisi(status, "Generacaija " + brojGen + " :: ");
                             for (int i = 0; i < p.DimenzijaProblema; i++)
-                                status.AppendText("\n\t x" + (i + 1) + " = " + najvecKromosom.RealniElementi[i]);
-                            status.AppendText("\n\t Funkcija cilja = " + najvecKromosom.Dobrota + "\n");
-                            status.ScrollToCaret();
+                                Ispisi(status, "\n\t x" + (i + 1) + " = " + najvecKromosom.RealniElementi[i]);
+                            Ispisi(status, "\n\t Funkcija cilja = " + najvecKromosom.Dobrota + "\n");
                             maxOrMinFunkCilja = najvecKromosom.Dobrota;
                         }
                     }

@@ -144,7 +144,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
             this.nudVelicinaPopulacije.Name = "nudVelicinaPopulacije";
             this.nudVelicinaPopulacije.Size = new System.Drawing.Size(120, 20);
             this.nudVelicinaPopulacije.TabIndex = 2;
-            this.nudVelicinaPopulacije.Value = new decimal(new int[] { 50, 0, 0, 0 });
+            this.nudVelicinaPopulacije.Value = new decimal(new int[] { 200, 0, 0, 0 });
             // 
             // lblVjerojatnostMutacije
             // 
@@ -162,7 +162,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
             this.nudVjerojatnostMutacije.Name = "nudVjerojatnostMutacije";
             this.nudVjerojatnostMutacije.Size = new System.Drawing.Size(120, 20);
             this.nudVjerojatnostMutacije.TabIndex = 3;
-            this.nudVjerojatnostMutacije.Value = new decimal(new int[] { 10, 0, 0, 196608 });
+            this.nudVjerojatnostMutacije.Value = new decimal(new int[] { 50, 0, 0, 196608 });
             // 
             // lblBrojGeneracija
             // 
@@ -179,7 +179,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
             this.nudBrojGeneracija.Name = "nudBrojGeneracija";
             this.nudBrojGeneracija.Size = new System.Drawing.Size(120, 20);
             this.nudBrojGeneracija.TabIndex = 4;
-            this.nudBrojGeneracija.Value = new decimal(new int[] { 5000, 0, 0, 0 });
+            this.nudBrojGeneracija.Value = new decimal(new int[] { 20000, 0, 0, 0 });
             // 
             // lblBrojDecMjesta
             // 
