@@ -199,9 +199,9 @@ namespace TravelingSalesmanProblem_TSP
                 (algorithmManager as TSPGAManagerSimple).CrtacaPloca.Paint += (algorithmManager as TSPGAManagerSimple).CrtacaPloca_Paint;
                 (algorithmManager as TSPGAManagerSimple).mousePath = mousePath;
             }
-            // Re-parses the restored text, which rebuilds mousePath so the saved graph is plotted
-            // again.
-            CheckSyntaks();
+            // Re-parses the restored text once the window is shown and laid out, which rebuilds
+            // mousePath so the saved graph is plotted again to the panel's final size.
+            Shown += delegate { CheckSyntaks(); };
         }
 
         #region serialization

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
@@ -113,8 +114,11 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
         {
             InitializeComponent();
             parametri = (Parametri)info.GetValue("Parametri", typeof(Parametri));
-            if (_outputData.ContainsKey("Results"))
-                najbolji = _outputData["Results"] as Kromosom;
+            // The tour is kept as plain values, because the OutputData dictionary is filled only
+            // after the whole session is deserialized.
+            int[] staza = (int[])info.GetValue("Staza", typeof(int[]));
+            if (staza != null)
+                najbolji = new Kromosom(new ArrayList(staza), info.GetDouble("DuljinaPuta"));
             labelNajbolji.Text = najbolji == null ? "" : najbolji.ToString();
         }
 
@@ -122,6 +126,8 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
         {
             GetObjectData(info, context);
             info.AddValue("Parametri", parametri);
+            info.AddValue("Staza", najbolji == null ? null : najbolji.Chromosome.ToArray(typeof(int)));
+            info.AddValue("DuljinaPuta", najbolji == null ? 0 : najbolji.DuljinaPuta);
         }
 
         #endregion
