@@ -57,6 +57,7 @@ namespace P_MedianProblem.InputFileParsers
 
             if (inputList.Length == 1)   //linux
                 inputList = _inputText.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+            numRelations = 0;
 
             foreach (var line in inputList)
             {

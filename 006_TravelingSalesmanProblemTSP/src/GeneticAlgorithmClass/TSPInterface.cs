@@ -252,6 +252,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 		private void buttonStani_Click(object sender, System.EventArgs e)
 		{
 			crtajStazu = true;
+			CrtacaPloca.Invalidate();
 			// Thread.Abort ends the worker wherever it happens to be, so the population can be
 			// left half built. That is why both lists are cleared here.
 			pokreniAlgoritam.Abort();
