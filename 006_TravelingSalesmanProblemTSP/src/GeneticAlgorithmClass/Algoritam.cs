@@ -624,7 +624,6 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
                         nepromjenjeniGenerac++;
                         TSPAlg.SortPop.Clear();
                     }
-                    crtajStazu = false;
                     break;
 
                 case((short)1)://turnirska selekcija
@@ -725,7 +724,6 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 
                         nepromjenjeniGenerac++;
                     }
-                    crtajStazu = false;
                     break;
             }
             return najbolji;
