@@ -103,6 +103,8 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
         
         public void StvoriPopulaciju(Problem p)
         {
+            // A new run starts from a new population, not from the one left by an earlier run.
+            populacija.Clear();
             for (int br = 0; br < velicinaPopulacije; br++)
             {
                 Vektor realniVektor = new Vektor(brojDimenzija);
@@ -202,11 +204,11 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
             // Uniformno krizanje(masovno krizanje) - binarno krizanje
             Kromosom k1 = (Kromosom)odabraniKromosomi[0];
             Kromosom k2 = (Kromosom)odabraniKromosomi[1];
-            uint[] mask = new uint[brojDimenzija];
+            double[] mask = new double[brojDimenzija];
             for (int i = 0; i < brojDimenzija; i++) {
-                // 2^n is the exclusive upper bound for rand.Next, so the random mask covers
-                // exactly the n bits of that dimension.
-                mask[i] = (uint)Math.Pow(2, k1[i].Velicina);
+                // 2^n is the exclusive upper bound of the random number, so the random mask covers
+                // exactly the n bits of that dimension, up to all 32.
+                mask[i] = Math.Pow(2, k1[i].Velicina);
             }
             Vektor pomocniVektor = new Vektor(k1.DimenzijaProblema);
             Kromosom newK = new Kromosom(k1.DimenzijaProblema, k1.OdabraniProblem);
@@ -218,7 +220,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                     uint xor = k1[i].Broj ^ k2[i].Broj;
                     // The random mask is limited to the differing bits, so the child never holds a
                     // bit that both parents lack.
-                    uint random = xor & (uint)rand.Next((int)mask[i]);
+                    uint random = xor & (uint)(rand.NextDouble() * mask[i]);
                     newK[i] = new Binarni((and | random), k1[i].Velicina);
                     newK.RealniElementi[i] = BinarniUBroj( newK[i] , i);
                 }
@@ -274,11 +276,10 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
             StvoriPopulaciju(p);
             int brojGen = 0;
             double maxOrMinFunkCilja;
-            // The best-so-far starts at 0 when maximising, so results that never rise above 0 are
-            // not reported; when minimising it starts at double.MaxValue, so the first result is
-            // always reported.
+            // The best-so-far starts at double.MinValue when maximising and at double.MaxValue
+            // when minimising, so the first result is always reported.
             if (max == true)
-                maxOrMinFunkCilja = 0;
+                maxOrMinFunkCilja = double.MinValue;
             else
                 maxOrMinFunkCilja = double.MaxValue;
             // Each generation replaces exactly one chromosome (the worst of three random ones)

@@ -160,7 +160,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                         break;
                     }
                 }
-                if ((v[problem.DimenzijaProblema - 1] + preciznostGranica) > donjaGranica[problem.DimenzijaProblema - 1])
+                if ((v[problem.DimenzijaProblema - 1] + preciznostGranica) > gornjaGranica[problem.DimenzijaProblema - 1])
                 {
                     // Reports with -1, as odrediGornjeGranice does, that no feasible point was
                     // found, and IzracunajGranice then keeps the current lower bound.
@@ -319,7 +319,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                         limitingV2[i] = donjaGranica[i];
                     }
                     for (int j = 0; j < problem.DimenzijaProblema; j++)
-                        v2[j] = gornjaGranica[j];
+                        v2[j] = donjaGranica[j];
                     v2[i] = limitingV2[i];
                 }
 

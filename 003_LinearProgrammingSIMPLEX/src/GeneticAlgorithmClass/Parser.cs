@@ -116,10 +116,10 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
         /// <param name="uvjet"></param>
         private void FunkcijaCilja(string uvjet)
         {
-            // This assumes the field starts with exactly four characters such as "max ". Leading
-            // whitespace left from a previous line would shift the cut, and a field shorter than
+            // Leading whitespace left from a previous line is dropped first. This then assumes the
+            // field starts with exactly four characters such as "max ", and a field shorter than
             // four characters throws.
-            uvjet = uvjet.Remove(0,4);//uklanjanje "max " ili "min " dijela
+            uvjet = uvjet.TrimStart().Remove(0,4);//uklanjanje "max " ili "min " dijela
 
             int i = 0;
             // Only the group separator is set. The decimal separator keeps the invariant default
@@ -131,14 +131,14 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                 StringBuilder koeficijent = new StringBuilder();
                 if (uvjet[i] == '-' || uvjet[i] == '+' || Char.IsDigit(uvjet[i]))
                 {
-                    // The sign is taken from the first character only. Because of this, "+ -0.4x2"
-                    // is skipped as "+" and then picked up again at "-", which gives -0.4.
+                    // The sign is taken from the first character, or, as in "+ -0.4x2", from a '-'
+                    // the scan below meets before any digit, which gives -0.4.
                     if (uvjet[i] == '-') koeficijent.Append('-');
                     // This scan has no length check. A term with a sign or digit but no following
                     // 'x' or '*' runs off the end and throws IndexOutOfRangeException.
                     while (!(uvjet[i] == 'x') && !(uvjet[i] == '*'))
                     {
-                        if (Char.IsDigit(uvjet[i]) || uvjet[i] == '.')
+                        if (Char.IsDigit(uvjet[i]) || uvjet[i] == '.' || (uvjet[i] == '-' && koeficijent.Length == 0))
                             koeficijent.Append(uvjet[i]);//nakupljanje koeficijenta
                         i++;
                     }
@@ -164,6 +164,9 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                     // Variable indices start at 1 in the text. "x0", or an index greater than dim,
                     // falls outside the array, and a missing index makes int.Parse throw.
                     matricaCilja[int.Parse(redniBroj.ToString()) - 1] = Convert.ToDouble(koeficijent.ToString(), provider);
+                    // The character after the index, such as the '-' of "3x1-2x2", starts the next
+                    // term.
+                    continue;
                 }
                 // This handles a term that starts directly with 'x' and so has an implied
                 // coefficient of 1.
@@ -177,6 +180,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                         i++;
                     }
                     matricaCilja[int.Parse(redniBroj.ToString()) - 1] = 1;
+                    continue;
                 }
                 i++;
             }
@@ -189,9 +193,10 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
         /// <param name="brojUvjeta"></param>
         private void Uvjeti(string uvjet, int brojUvjeta)
         {
-            // The code assumes the constraint label has exactly two characters, like "u1". For
-            // "u10" the '0' stays in the text and is read as a coefficient term.
-            uvjet = uvjet.Remove(0, 2);//uklanjanje "u1" dijela
+            // After leading whitespace left from a previous line, the code assumes the constraint
+            // label has exactly two characters, like "u1". For "u10" the '0' stays in the text and
+            // is read as a coefficient term.
+            uvjet = uvjet.TrimStart().Remove(0, 2);//uklanjanje "u1" dijela
 
             int i = 0;
             System.Globalization.NumberFormatInfo provider = new System.Globalization.NumberFormatInfo();
@@ -205,7 +210,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                     if (uvjet[i] == '-') koeficijent.Append('-');
                     while (!(uvjet[i] == 'x') && !(uvjet[i] == '*'))
                     {
-                        if (Char.IsDigit(uvjet[i]) || uvjet[i] == '.')
+                        if (Char.IsDigit(uvjet[i]) || uvjet[i] == '.' || (uvjet[i] == '-' && koeficijent.Length == 0))
                             koeficijent.Append(uvjet[i]);
                         i++;
                     }
@@ -227,6 +232,9 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                     // Row brojUvjeta holds this constraint. The coefficient goes into the column
                     // given by the variable index minus one.
                     matricaUvjeta[brojUvjeta, int.Parse(redniBroj.ToString()) - 1] = Convert.ToDouble(koeficijent.ToString(), provider);
+                    // The character after the index, such as the '-' or '<' of "3x1-2x2<=4",
+                    // starts the next term or the operator.
+                    continue;
                 }
                 else
                 {
@@ -240,6 +248,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                             i++;
                         }
                         matricaUvjeta[brojUvjeta, int.Parse(redniBroj.ToString()) - 1] = 1;
+                        continue;
                     }
                     else
                         if (i < uvjet.Length && (uvjet[i] == '<' || uvjet[i] == '>' || uvjet[i] == '='))
@@ -282,7 +291,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
         public void Start()
         {
             // Newlines become spaces, so only ';' separates the fields. Any '\r' stays inside the
-            // text.
+            // text, and a field of only whitespace is skipped below.
             textProblema = textProblema.Replace('\n', ' ');
 
             string[] ulaznaPolja = textProblema.Split(';');
@@ -332,7 +341,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                         Uvjeti(param, brojUvjetaTemp1++);
                     }
                     else
-                        if (!param.Contains("dim") && param.Length != 0)
+                        if (!param.Contains("dim") && param.Trim().Length != 0)
                         {
                             throw new FormatException("Neispravno zadan problem linearnog programa!");
                         }

@@ -89,9 +89,9 @@ namespace LinearProgramming_SIMPLEX.InputFileParsers
         /// <param name="uvjet"></param>
         private void FunkcijaCilja(string uvjet)
         {
-            // The field must start with exactly four characters like "max ". Text before that
-            // shifts the cut.
-            uvjet = uvjet.Remove(0, 4);//uklanjanje "max " ili "min " dijela
+            // After leading whitespace (a line break before the field), the field must start with
+            // exactly four characters like "max ".
+            uvjet = uvjet.TrimStart().Remove(0, 4);//uklanjanje "max " ili "min " dijela
 
             int i = 0;
             // The decimal separator stays at the invariant '.', so parsing does not depend on the
@@ -103,14 +103,14 @@ namespace LinearProgramming_SIMPLEX.InputFileParsers
                 StringBuilder koeficijent = new StringBuilder();
                 if (uvjet[i] == '-' || uvjet[i] == '+' || Char.IsDigit(uvjet[i]))
                 {
-                    // Only a leading '-' sets the sign. For "+ -0.4x2", the '+' pass records
-                    // nothing and the '-' is read on the next pass.
+                    // A leading '-' sets the sign. For "+ -0.4x2", the '-' after the '+' is taken
+                    // by the scan below while no digit has been read yet.
                     if (uvjet[i] == '-') koeficijent.Append('-');
                     // There is no bounds check here. A term without 'x' or '*' after it throws
                     // IndexOutOfRangeException.
                     while (!(uvjet[i] == 'x') && !(uvjet[i] == '*'))
                     {
-                        if (Char.IsDigit(uvjet[i]) || uvjet[i] == '.')
+                        if (Char.IsDigit(uvjet[i]) || uvjet[i] == '.' || (uvjet[i] == '-' && koeficijent.Length == 0))
                             koeficijent.Append(uvjet[i]);//nakupljanje koeficijenta
                         i++;
                     }
@@ -134,6 +134,9 @@ namespace LinearProgramming_SIMPLEX.InputFileParsers
                     }
                     // Indices start at 1. "x0" or an index above dim is out of range.
                     matricaCilja[int.Parse(redniBroj.ToString()) - 1] = Convert.ToDouble(koeficijent.ToString(), provider);
+                    // The character after the index, such as the '-' of "3x1-2x2", starts the next
+                    // term.
+                    continue;
                 }
                 if (i < uvjet.Length && uvjet[i] == 'x')
                 {
@@ -145,6 +148,7 @@ namespace LinearProgramming_SIMPLEX.InputFileParsers
                         i++;
                     }
                     matricaCilja[int.Parse(redniBroj.ToString()) - 1] = 1;
+                    continue;
                 }
                 i++;
             }
@@ -157,9 +161,10 @@ namespace LinearProgramming_SIMPLEX.InputFileParsers
         /// <param name="brojUvjeta"></param>
         private void Uvjeti(string uvjet, int brojUvjeta)
         {
-            // The label is assumed to be two characters, like "u1". Longer labels leave extra
-            // digits that get parsed as coefficients.
-            uvjet = uvjet.Remove(0, 2);//uklanjanje "u1" dijela
+            // After leading whitespace (a line break before the field), the label is assumed to be
+            // two characters, like "u1". Longer labels leave extra digits that get parsed as
+            // coefficients.
+            uvjet = uvjet.TrimStart().Remove(0, 2);//uklanjanje "u1" dijela
 
             int i = 0;
             System.Globalization.NumberFormatInfo provider = new System.Globalization.NumberFormatInfo();
@@ -173,7 +178,7 @@ namespace LinearProgramming_SIMPLEX.InputFileParsers
                     if (uvjet[i] == '-') koeficijent.Append('-');
                     while (!(uvjet[i] == 'x') && !(uvjet[i] == '*'))
                     {
-                        if (Char.IsDigit(uvjet[i]) || uvjet[i] == '.')
+                        if (Char.IsDigit(uvjet[i]) || uvjet[i] == '.' || (uvjet[i] == '-' && koeficijent.Length == 0))
                             koeficijent.Append(uvjet[i]);
                         i++;
                     }
@@ -193,6 +198,9 @@ namespace LinearProgramming_SIMPLEX.InputFileParsers
                         i++;
                     }
                     matricaUvjeta[brojUvjeta, int.Parse(redniBroj.ToString()) - 1] = Convert.ToDouble(koeficijent.ToString(), provider);
+                    // The character after the index, such as the '-' or '<' of "3x1-2x2<=4",
+                    // starts the next term or the operator.
+                    continue;
                 }
                 else
                 {
@@ -206,6 +214,7 @@ namespace LinearProgramming_SIMPLEX.InputFileParsers
                             i++;
                         }
                         matricaUvjeta[brojUvjeta, int.Parse(redniBroj.ToString()) - 1] = 1;
+                        continue;
                     }
                     else
                         if (i < uvjet.Length && (uvjet[i] == '<' || uvjet[i] == '>' || uvjet[i] == '='))
@@ -245,9 +254,10 @@ namespace LinearProgramming_SIMPLEX.InputFileParsers
         public void Start()
         {
             textProblema = textProblema.Replace('\n', ' ');
-            // Trailing spaces are trimmed so that the text after the last ';' does not become a
-            // field that is only whitespace and gets rejected.
-            this.textProblema = textProblema.TrimEnd(' ');
+            // Trailing whitespace, with the '\r' of Windows line endings, is trimmed so that the
+            // text after the last ';' does not become a field that is only whitespace and gets
+            // rejected.
+            this.textProblema = textProblema.TrimEnd();
             // Empty fields are dropped. A whitespace-only field between separators still reaches
             // the final check and throws.
             string[] ulaznaPolja = textProblema.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
