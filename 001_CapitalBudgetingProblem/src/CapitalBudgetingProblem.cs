@@ -35,14 +35,15 @@ namespace CapitalBudgetingProblem
 		public CapitalBudgetingProblem(Dictionary<string, object> extendData, ImplementedAlgorithmType algorithmType)
             : base(extendData)
         {
-            // Only exhaustiveSearch creates a manager; branchAndBound leaves algorithmManager as
-            // the base class set it, and any other value throws before the event is registered.
+            // exhaustiveSearch and branchAndBound each create a manager, and any other value throws
+            // before the event is registered.
             switch (algorithmType)
             {
                 case ImplementedAlgorithmType.exhaustiveSearch:
                     this.algorithmManager = new AlgorithmManager();
                     break;
                 case ImplementedAlgorithmType.branchAndBound:
+                    this.algorithmManager = new AlgorithmManager();
                     break;
                 default:
                     throw new Exception("Nepostojeći algoritam!");

@@ -331,6 +331,8 @@ namespace CapitalBudgetingProblem.InputFileParsers
 
 					try
 					{
+						if (index_ > _dimension)
+							throw new IndexOutOfRangeException();
 						_opportunityInstallMachins[index_ - 1] = value_;
 					}
 					catch
@@ -433,6 +435,8 @@ namespace CapitalBudgetingProblem.InputFileParsers
 
 					try
 					{
+						if (index_ > _dimension)
+							throw new IndexOutOfRangeException();
 						_limitationMachins[index_ - 1] = value_;
 					}
 					catch
@@ -540,6 +544,8 @@ namespace CapitalBudgetingProblem.InputFileParsers
 
 					try
 					{
+						if (index_ > _dimension)
+							throw new IndexOutOfRangeException();
 						costs[index_ - 1] = value_;
 					}
 					catch
