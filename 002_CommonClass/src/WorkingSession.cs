@@ -72,11 +72,12 @@ namespace CommonClass
     
         private void tsbStartAlgorithm_Click(object sender, EventArgs e)
         {
-            if (_inputParserFormat.GetResult == null)
+            if (_inputParserFormat == null || _inputParserFormat.GetResult == null)
             {
                 CheckSyntaks();
             }
-            algorithmManager.StartAlgorithm();
+            if (_inputParserFormat != null && _inputParserFormat.GetResult != null)
+                algorithmManager.StartAlgorithm();
         }
 
         private void btnBrowseInputFile_Click(object sender, EventArgs e)
@@ -87,8 +88,14 @@ namespace CommonClass
             {
                 _inputFilePath = openFile.FileName;
                 StreamReader reader = new StreamReader(openFile.FileName);
-                _inputParserFormat = ProblemDefinition(reader.ReadToEnd(),System.IO.Path.GetExtension(openFile.FileName));
-                reader.Close();
+                try
+                {
+                    _inputParserFormat = ProblemDefinition(reader.ReadToEnd(),System.IO.Path.GetExtension(openFile.FileName));
+                }
+                finally
+                {
+                    reader.Close();
+                }
                 tbInputFilePath.Text = openFile.FileName;
                 btnSaveInputFile.Enabled = true;
             }
@@ -158,6 +165,7 @@ namespace CommonClass
                 MakeNewProblem();
                 _isInputFileModify = true;
                 tbInputFilePath.Text = "";
+                _inputFilePath = "";
                 _inputParserFormat = null;
                 return;  
             }
@@ -170,6 +178,8 @@ namespace CommonClass
             {
                 if(SaveInputFile())
                     MakeNewProblem();
+                else
+                    return;
             }
 
             tbInputFilePath.Text = "";
@@ -257,6 +267,8 @@ namespace CommonClass
                         tbInputFilePath.Text = saveFile.FileName;
                         _isSaveInputFile = true;
                     }
+                    else
+                        return false;
                 }
                 else
                 {
