@@ -82,11 +82,11 @@ namespace P_MedianProblem.InputFileParsers
             try
             {
                 //start
-                _relationshipVertices[numRelations, 0] = double.Parse(relationships[1]);
+                _relationshipVertices[numRelations, 0] = double.Parse(relationships[1], System.Globalization.CultureInfo.InvariantCulture);
                 //end
-                _relationshipVertices[numRelations, 1] = double.Parse(relationships[2]);
+                _relationshipVertices[numRelations, 1] = double.Parse(relationships[2], System.Globalization.CultureInfo.InvariantCulture);
                 //weight
-                _relationshipVertices[numRelations, 2] = double.Parse(relationships[3]);
+                _relationshipVertices[numRelations, 2] = double.Parse(relationships[3], System.Globalization.CultureInfo.InvariantCulture);
 
                 numRelations++;
             }
