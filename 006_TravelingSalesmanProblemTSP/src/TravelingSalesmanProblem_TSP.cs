@@ -44,6 +44,7 @@ namespace TravelingSalesmanProblem_TSP
                     algorithmManager = new TSPGAManagerSimple(CrtacaPloca, mousePath);
                     break;
                 case ImplementedAlgorithmType.Ant:
+                    algorithmManager = new AlgorithmManager();
                     break;
                 default:
                     throw new Exception("Nepostojeći algoritam!");
@@ -180,6 +181,7 @@ namespace TravelingSalesmanProblem_TSP
             Brush brush = new SolidBrush(Color.Tomato);
 
             e.Graphics.FillPath(brush, mousePath);
+            brush.Dispose();
         }
 
         #region deserialization konstruktor

@@ -31,6 +31,12 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
         public ArrayList SortPop;
 
         /// <summary>
+        /// One generator for all crossovers and mutations: generators made one after another in a
+        /// fast loop can get the same time seed and repeat the same draws.
+        /// </summary>
+        private Random slucajni = new Random();
+
+        /// <summary>
         /// Needs at least brGradova rows and columns in matricaUdalj; extra rows or columns are
         /// ignored.
         /// </summary>
@@ -224,7 +230,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
             // The child starts with the first city of parent 1; each step then looks at the city
             // following the last added one in both parents.
             gDijete.Add(parent1[0]); // prvi element djeteta je uzet iz prvog roditelja
-            Random rr = new Random();
+            Random rr = slucajni;
             for (int i = 1; i < parent1.Count; i++)
             {
                 int indexP1 = (parent1.IndexOf(gDijete[i - 1]) + 1 ) % _brojGradova ;
@@ -339,7 +345,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
             bool testP1 = true;
             bool testP2 = true;
 
-            Random rr = new Random();
+            Random rr = slucajni;
             // Builds a subtour out from a random city: parent 1 is walked backward and prepended,
             // parent 2 forward and appended, each until it reaches a city already in the child.
             int random = rr.Next(_brojGradova);
@@ -407,7 +413,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
                 genomZaMutirati.Add(broj);
             }
 
-            Random r = new Random();
+            Random r = slucajni;
             // Both positions may coincide, giving an unchanged tour.
             int mjesto1 = r.Next(_brojGradova);
             int mjesto2 = r.Next(_brojGradova);
@@ -430,7 +436,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
                 genomZaMutirati.Add(broj);
             }
 
-            Random r = new Random();
+            Random r = slucajni;
             int mjesto1 = r.Next(_brojGradova);
             int mjesto2 = r.Next(_brojGradova);
 

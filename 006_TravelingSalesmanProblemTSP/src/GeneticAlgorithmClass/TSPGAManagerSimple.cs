@@ -98,6 +98,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
             {
                 e.Graphics.DrawLine(myPen, mousePath.PathPoints[(int)najbolji.Chromosome[i] * 4], mousePath.PathPoints[(int)najbolji.Chromosome[(i + 1) % brGradova] * 4]);
             }
+            myPen.Dispose();
         }
 
         private void btnParametri_Click(object sender, EventArgs e)

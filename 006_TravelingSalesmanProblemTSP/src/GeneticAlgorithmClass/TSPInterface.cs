@@ -220,30 +220,44 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 		private void algoritamStart()
 		{
 			start = System.DateTime.Now;
-			labelGen.Text = "";
-			labelVrijeme.Text = "";
+			Invoke(new System.Windows.Forms.MethodInvoker(delegate
+			{
+				labelGen.Text = "";
+				labelVrijeme.Text = "";
+			}));
 			najbolji = Algoritam.Pokreni(parametri, brGradova, kord, generacija);
 			stop = System.DateTime.Now;
 			interval = stop-start;
 			crtajStazu = true;
+			// Kraj algoritma prikazuje se kao da je pritisnut S T O P.
+			BeginInvoke(new System.Windows.Forms.MethodInvoker(buttonStani.PerformClick));
 		}
 
 		/// <summary>
 		/// Poziva se na pocetku svake generacije: pamti algoritam i najboljeg, ispisuje generaciju
-		/// kod turnirske selekcije i crta stazu kad se najbolji poboljsao
+		/// kod turnirske selekcije i crta stazu kad se najbolji poboljsao. Oznaka i ploca mijenjaju
+		/// se u dretvi prozora, a algoritam ceka dok se staza iscrta, pa je zastavica jos postavljena
+		/// kad se ploca crta.
 		/// </summary>
 		private void generacija(Algoritam alg, Kromosom naj, int nepromjenjeniGenerac, bool poboljsan)
 		{
 			TSPAlg = alg;
 			najbolji = naj;
-			if (parametri.VrstaSelekcije == 1)
-				labelGen.Text = "Generacija/Nepromjenjeni: " + nepromjenjeniGenerac.ToString() +", "+ "Najkraca staza: " + najbolji.DuljinaPuta.ToString() ;
-			crtajStazu = poboljsan;
-			if (crtajStazu)
-			{
-				CrtacaPloca.Invalidate();
-			}
-			crtajStazu = false;
+			if (parametri.VrstaSelekcije == 1 || poboljsan)
+				Invoke(new System.Windows.Forms.MethodInvoker(delegate
+				{
+					// S T O P je mozda zaustavio algoritam dok je ovaj poziv cekao.
+					if (!buttonStani.Visible)
+						return;
+					if (parametri.VrstaSelekcije == 1)
+						labelGen.Text = "Generacija/Nepromjenjeni: " + nepromjenjeniGenerac.ToString() +", "+ "Najkraca staza: " + najbolji.DuljinaPuta.ToString() ;
+					crtajStazu = poboljsan;
+					if (crtajStazu)
+					{
+						CrtacaPloca.Refresh();
+					}
+					crtajStazu = false;
+				}));
 		}
 
 		/// <summary>
@@ -275,6 +289,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 		{
 			System.Drawing.Brush myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Tomato);
 			e.Graphics.FillPath(myBrush,mousePath);
+			myBrush.Dispose();
 			if (crtajStazu)
 			{
 				System.Drawing.Pen myPen = new System.Drawing.Pen(System.Drawing.Color.DarkBlue, 2);
@@ -285,6 +300,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 					// round trip back to the first city.
 					e.Graphics.DrawLine(myPen, mousePath.PathPoints[(int)najbolji.Chromosome[i]*4], mousePath.PathPoints[(int)najbolji.Chromosome[(i+1)%brGradova]*4]);
 				}
+				myPen.Dispose();
 			}
 		}
 
@@ -307,9 +323,8 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 		/// </summary>
 		private void ucitajUdaljenosti_Click(object sender, System.EventArgs e)
 		{
-			// Fewer than five path points means no complete clicked city is on the panel, so
-			// cities are loaded from a file instead. One clicked rectangle already gives four
-			// points, so one click still takes this branch.
+			// Fewer than five path points means at most one clicked city is on the panel, so
+			// cities are loaded from a file instead, and a single clicked city is dropped.
 			if (mousePath.PointCount < 5)
 			{
 				CrtacaPloca.Enabled = false;
@@ -317,6 +332,8 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 				System.Windows.Forms.OpenFileDialog open = new System.Windows.Forms.OpenFileDialog();
 				if (open.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 				{
+					tocke.Clear();
+					mousePath.Reset();
 					string fileName;
 					fileName = open.FileName;
 					gradovi grad;

@@ -30,8 +30,8 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
         }
 
 		/// <summary>
-		/// On failure the exception message is returned as if it were the value, so callers cannot
-		/// tell a failure from data.
+		/// A missing section or name is rethrown as a plain Exception that names it, as the
+		/// constructor does with a load failure.
 		/// </summary>
 		public String GetValue( String section, String name )
 		{
@@ -41,7 +41,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 			}
 			catch(Exception err)
 			{
-				return(err.Message);
+				throw new Exception("Ne mogu procitati " + section + "/" + name + "! Err Msg:" + err.Message);
 
 			};
 		} 

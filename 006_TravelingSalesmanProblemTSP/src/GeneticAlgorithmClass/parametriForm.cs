@@ -496,71 +496,79 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
-			// Convert.ToInt32 throws FormatException on empty or non-numeric text, leaving
-			// Parametri partly updated.
-			this.Parametri.VelPopulacije = Convert.ToInt32(this.textBoxVelicinaPopulacije.Text);
-			if(this.radioButtonBrojGeneracija.Checked)
+			// Convert.ToInt32 throws FormatException on empty or non-numeric text. The dialog then
+			// stays open, so the text can be corrected and the next OK writes every field again.
+			try
 			{
-				// Stopping rule is coded 0 for a fixed generation count and 1 for an unchanged
-				// best; only the matching limit is written, the other keeps its old value.
-				this.Parametri.UvjetZaustavljanja = 0;
-				this.Parametri.BrojGeneracija = Convert.ToInt32(this.textBoxBrojGeneracija.Text);
-			}
-			else
-			{
-				this.Parametri.UvjetZaustavljanja = 1;
-				this.Parametri.NepromjenjeniNajbolji = Convert.ToInt32(this.textBoxNepromjenjeni.Text);
-			}
-			this.Parametri.BrisanjeDuplikata = this.checkBoxBrisanjeDuplikata.Checked;
-			if(this.radioButtonPrirodnaSelekcija.Checked)
-			{
-				this.Parametri.VrstaSelekcije = 0;
-				// The decimal-to-short cast drops any fraction, though these spinners allow only
-				// whole numbers.
-				this.Parametri.VjerojatnostKrizanja = (short)this.numericUpDownPrirodna.Value;
-
-			}
-			else
-			{
-				this.Parametri.VrstaSelekcije = 1;
-				// Natural and tournament selection write to the same field, so only the spinner
-				// for the checked selection type is kept.
-				this.Parametri.VjerojatnostKrizanja = (short)this.numericUpDownTurnirniSelekcija.Value;
-			}
-			this.Parametri.Epsilon =  Convert.ToDouble(this.textBoxEpsilon.Text);
-			this.Parametri.VelTurnira = (short)this.numericUpDownTurniri.Value;
-			if(this.radioButtonGSX.Checked)
-			{
-				// Crossover codes are 0 for GSX, 1 for greedy and 2 for PMX, matching the switch
-				// in ispisiParametre.
-				this.Parametri.VrstaKrizanja = 0;
-			}
-			else
-			{
-				if(this.radioButtonGreedyCrossover.Checked)
+				this.Parametri.VelPopulacije = Convert.ToInt32(this.textBoxVelicinaPopulacije.Text);
+				if(this.radioButtonBrojGeneracija.Checked)
 				{
-					this.Parametri.VrstaKrizanja = 1;
+					// Stopping rule is coded 0 for a fixed generation count and 1 for an unchanged
+					// best; only the matching limit is written, the other keeps its old value.
+					this.Parametri.UvjetZaustavljanja = 0;
+					this.Parametri.BrojGeneracija = Convert.ToInt32(this.textBoxBrojGeneracija.Text);
 				}
 				else
 				{
-					this.Parametri.VrstaKrizanja = 2;
+					this.Parametri.UvjetZaustavljanja = 1;
+					this.Parametri.NepromjenjeniNajbolji = Convert.ToInt32(this.textBoxNepromjenjeni.Text);
 				}
+				this.Parametri.BrisanjeDuplikata = this.checkBoxBrisanjeDuplikata.Checked;
+				if(this.radioButtonPrirodnaSelekcija.Checked)
+				{
+					this.Parametri.VrstaSelekcije = 0;
+					// The decimal-to-short cast drops any fraction, though these spinners allow only
+					// whole numbers.
+					this.Parametri.VjerojatnostKrizanja = (short)this.numericUpDownPrirodna.Value;
+
+				}
+				else
+				{
+					this.Parametri.VrstaSelekcije = 1;
+					// Natural and tournament selection write to the same field, so only the spinner
+					// for the checked selection type is kept.
+					this.Parametri.VjerojatnostKrizanja = (short)this.numericUpDownTurnirniSelekcija.Value;
+				}
+				this.Parametri.Epsilon =  Convert.ToDouble(this.textBoxEpsilon.Text);
+				this.Parametri.VelTurnira = (short)this.numericUpDownTurniri.Value;
+				if(this.radioButtonGSX.Checked)
+				{
+					// Crossover codes are 0 for GSX, 1 for greedy and 2 for PMX, matching the switch
+					// in ispisiParametre.
+					this.Parametri.VrstaKrizanja = 0;
+				}
+				else
+				{
+					if(this.radioButtonGreedyCrossover.Checked)
+					{
+						this.Parametri.VrstaKrizanja = 1;
+					}
+					else
+					{
+						this.Parametri.VrstaKrizanja = 2;
+					}
+				}
+				// Mutation codes are 0 for simple, 1 for greedy swap and 2 for 2-opt. If none is
+				// checked, the previous value stays.
+				if(this.radioButtonJednostavna.Checked)
+				{
+					this.Parametri.VrstaMutacije = 0;
+				}
+				if(this.radioButtonGreedySwap.Checked)
+				{
+					this.Parametri.VrstaMutacije = 1;
+				}
+				if(this.radioButton2opt.Checked)
+				{
+					this.Parametri.VrstaMutacije = 2;
+				}
+				this.Parametri.VjerojatnostMutacije = (short)this.vjerojatnostMutacijeUpDown.Value;
 			}
-			// Mutation codes are 0 for simple, 1 for greedy swap and 2 for 2-opt. If none is
-			// checked, the previous value stays.
-			if(this.radioButtonJednostavna.Checked)
+			catch (FormatException)
 			{
-				this.Parametri.VrstaMutacije = 0;
+				MessageBox.Show(this, "Parametri moraju biti brojevi!", "Greška");
+				this.DialogResult = DialogResult.None;
 			}
-			if(this.radioButtonGreedySwap.Checked)
-			{
-				this.Parametri.VrstaMutacije = 1;
-			}
-			if(this.radioButton2opt.Checked)
-			{
-				this.Parametri.VrstaMutacije = 2;
-			}
-			this.Parametri.VjerojatnostMutacije = (short)this.vjerojatnostMutacijeUpDown.Value;
 		}
 
 		private void buttonDefault_Click(object sender, System.EventArgs e)

@@ -83,15 +83,14 @@ namespace TravelingSalesmanProblem_TSP.InputFileParsers
             }
             catch (Exception err)
             {
-                return (err.Message);
+                throw new ParserException("Ne mogu procitati " + section + "/" + name + "! Err Msg:" + err.Message);
             };
         } 
 
         public void Start() 
         {
             _pointList = new List<PointF> ();
-            // GetValue returns the exception message when the node is missing, so Parse then
-            // throws a FormatException instead of a null error.
+            // GetValue throws a ParserException that names a missing node.
             _brojGradova = Int32.Parse(GetValue("info", "brojGradova"));
 
             // Node names are built as "t" plus the index, so cities must be listed as t0, t1, ...
