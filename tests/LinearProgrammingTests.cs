@@ -82,13 +82,45 @@ namespace OptimizationFramework.Tests
             Assert.AreEqual(2, granice.GornjaGranica[1], 0.1 + 1e-9);
         }
 
-        [Test]
-        public void BinaryCode_CoversTheBoundsAndDecodesBack()
+        private static void GraniceOdNulaDoDeset()
         {
             Vektor donja = new Vektor(1), gornja = new Vektor(1);
             gornja[0] = 10;
             GenetskiAlgoritam.DonjaGranicaDimenzije = donja;
             GenetskiAlgoritam.GornjaGranicaDimenzije = gornja;
+        }
+
+        [Test]
+        public void IzracunajGranice_RaisesALowerBoundThatAConstraintSets()
+        {
+            Problem problem = new Problem(new double[] { 1, 1, 1 }, new double[,] { { 0, 1, 0, 1 }, { 1, 1, 1, 6 } }, new string[] { ">=", "<=" }, 3, 2, 0.01);
+            GraniceProblema granice = new GraniceProblema(problem, 0.1);
+
+            granice.IzracunajGranice();
+
+            Assert.AreEqual(0, granice.DonjaGranica[0]);
+            Assert.AreEqual(1, granice.DonjaGranica[1], 0.1 + 1e-9);
+            Assert.AreEqual(0, granice.DonjaGranica[2]);
+        }
+
+        [Test]
+        public void PokreniGA_ASecondRunSearchesOnlyItsOwnProblem()
+        {
+            GraniceOdNulaDoDeset();
+            GenetskiAlgoritam.BrojDecMjesta = 2;
+            GenetskiAlgoritam.BrojDimenzija = 1;
+            GenetskiAlgoritam ga = new GenetskiAlgoritam(20, 0.05, 1000, true);
+
+            ga.PokreniGA(new Problem(new double[] { 1 }, new double[,] { { 1, 10 } }, new string[] { "<=" }, 1, 1, 0.01), null, true);
+            Vektor rezultat = ga.PokreniGA(new Problem(new double[] { -1 }, new double[,] { { 1, 10 } }, new string[] { "<=" }, 1, 1, 0.01), null, true);
+
+            Assert.Less(rezultat[0], 1);
+        }
+
+        [Test]
+        public void BinaryCode_CoversTheBoundsAndDecodesBack()
+        {
+            GraniceOdNulaDoDeset();
 
             Assert.AreEqual(0, GenetskiAlgoritam.BinaranBroj(0, 10, 0).Broj);
             Assert.AreEqual(1023, GenetskiAlgoritam.BinaranBroj(10, 10, 0).Broj);

@@ -75,6 +75,22 @@ namespace OptimizationFramework.Tests
         }
 
         [Test]
+        public void SimplexAndParser_ReadNegativeTermsWithoutSpaces_OneFieldALine()
+        {
+            String text = "dim=2;\r\nmax 3x1 + -2x2;\r\nu1 3x1-2x2<=4;\r\nu2 x1 + -1x2 >= -30;\r\n";
+            var result = TestHelpers.Parse(".simplex", text, typeof(LinearProgrammingProblem)).GetResult;
+            var parser = new LinearProgramming_SIMPLEX.GeneticAlgorithmClass.Parser(text);
+            parser.Start();
+
+            Assert.AreEqual(new double[] { 3, -2 }, result[KeyWordsSimplex.matricaCilja]);
+            Assert.AreEqual(new double[,] { { 3, -2, 4 }, { 1, -1, -30 } }, result[KeyWordsSimplex.matricaUvjeta]);
+            Assert.AreEqual(new string[] { "<=", ">=" }, result[KeyWordsSimplex.operatorOdnosa]);
+            Assert.AreEqual(result[KeyWordsSimplex.matricaCilja], parser.MatricaCilja);
+            Assert.AreEqual(result[KeyWordsSimplex.matricaUvjeta], parser.MatricaUvjeta);
+            Assert.AreEqual(result[KeyWordsSimplex.operatorOdnosa], parser.MatricaOdnosa);
+        }
+
+        [Test]
         public void Kbf_ParsesThreeMatrices()
         {
             var result = TestHelpers.Parse(".kbf", "2\nmA\n0 1\n1 0\nmB\n0 4\n4 0\nmC\n1 2\n3 4",

@@ -43,6 +43,58 @@ namespace OptimizationFramework.Tests
             return (T)window.Controls.Find(name, true)[0];
         }
 
+        /// <summary>
+        /// Answers the modal dialogs that open next, in order, from a timer of the window's thread:
+        /// a DialogResult closes a message box or file dialog with it, and a string is typed as the
+        /// file name of a file dialog and accepted. Call Odgovoreno after the step.
+        /// </summary>
+        public static void Odgovori(params object[] odgovori)
+        {
+            if (timer != null)
+                timer.Dispose();
+            odgovoriNaCekanju = new Queue<object>(odgovori);
+            List<Form> odgovoreni = new List<Form>();
+            timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form dijalog in Application.OpenForms)
+                {
+                    if (!dijalog.Modal || !dijalog.Visible || odgovoreni.Contains(dijalog) || odgovoriNaCekanju.Count == 0)
+                        continue;
+                    odgovoreni.Add(dijalog);
+                    object odgovor = odgovoriNaCekanju.Dequeue();
+                    if (odgovor is DialogResult)
+                        dijalog.DialogResult = (DialogResult)odgovor;
+                    else
+                    {
+                        foreach (Control c in dijalog.Controls)
+                            if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                                c.Text = (String)odgovor;
+                        foreach (Control c in dijalog.Controls)
+                            if (c is Button && (c.Text == "Open" || c.Text == "Save"))
+                                ((Button)c).PerformClick();
+                    }
+                    break;
+                }
+            };
+            timer.Start();
+        }
+
+        private static Queue<object> odgovoriNaCekanju;
+        private static System.Windows.Forms.Timer timer;
+
+        public static void Odgovoreno()
+        {
+            timer.Dispose();
+            Assert.AreEqual(0, odgovoriNaCekanju.Count, "a dialog that was to be answered did not open");
+        }
+
+        public static void Klikni(WorkingSession window, String item)
+        {
+            Find<ToolStrip>(window, "menuWork").Items[item].PerformClick();
+        }
+
         public static Dictionary<string, object> ExtendData(String projectPath)
         {
             Dictionary<string, object> extendData = new Dictionary<string, object>();

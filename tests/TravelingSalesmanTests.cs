@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using CommonClass;
 using NUnit.Framework;
@@ -98,6 +99,54 @@ namespace OptimizationFramework.Tests
                 AssertTour(algoritam.GreedySwapMutacija(Roditelj()));
                 AssertTour(algoritam._2opt(Roditelj()));
             }
+        }
+
+        [Test]
+        public void Gradovi_AMissingNodeThrowsInsteadOfGivingItsErrorText()
+        {
+            String path = Path.GetTempFileName();
+            File.WriteAllText(path, ParserTests.Kvadrat);
+            gradovi grad = new gradovi(path);
+            File.Delete(path);
+
+            Assert.AreEqual("4", grad.GetValue("info", "brojGradova"));
+            Assert.Throws<Exception>(() => grad.GetValue("tocke", "t4"));
+        }
+
+        [Test]
+        public void TSPInterface_OneClickedCityThenAFile_LoadsTheFilesCities()
+        {
+            String path = Path.GetTempFileName();
+            File.WriteAllText(path, ParserTests.Kvadrat);
+            TSPInterface window = new TSPInterface();
+            window.Show();
+            Panel ploca = TestHelpers.Find<Panel>(window, "CrtacaPloca");
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(ploca, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20, 30, 0) });
+
+            TestHelpers.Odgovori(path);
+            TestHelpers.Find<Button>(window, "ucitajUdaljenosti").PerformClick();
+            TestHelpers.Odgovoreno();
+
+            Assert.IsTrue(TestHelpers.Find<Button>(window, "buttonParametri").Visible);
+            Assert.IsFalse(TestHelpers.Find<Button>(window, "ucitajUdaljenosti").Enabled);
+            window.Dispose();
+            File.Delete(path);
+        }
+
+        [Test]
+        public void ParametriForm_OkWithANonNumber_KeepsTheDialogOpen()
+        {
+            parametriForm dialog = new parametriForm(new Parametri());
+            dialog.Show();
+            TestHelpers.Find<TextBox>(dialog, "textBoxVelicinaPopulacije").Text = "sto";
+
+            TestHelpers.Odgovori(DialogResult.OK);
+            TestHelpers.Find<Button>(dialog, "buttonOK").PerformClick();
+            TestHelpers.Odgovoreno();
+
+            Assert.AreEqual(DialogResult.None, dialog.DialogResult);
+            dialog.Dispose();
         }
 
         [Test]
