@@ -45,27 +45,30 @@ namespace OptimizationFramework.Tests
 
         /// <summary>
         /// Answers the modal dialogs that open next, in order, from a timer of the window's thread:
-        /// a DialogResult closes a message box or file dialog with it, and a string is typed as the
-        /// file name of a file dialog and accepted. Call Odgovoreno after the step.
+        /// a DialogResult closes a message box or file dialog with it, a string is typed as the file
+        /// name of a file dialog and accepted, and an action is done on the dialog. Each answer goes
+        /// to another dialog than the one before. Call Odgovoreno after the step.
         /// </summary>
         public static void Odgovori(params object[] odgovori)
         {
             if (timer != null)
                 timer.Dispose();
             odgovoriNaCekanju = new Queue<object>(odgovori);
-            List<Form> odgovoreni = new List<Form>();
+            Form zadnji = null;
             timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
                 foreach (Form dijalog in Application.OpenForms)
                 {
-                    if (!dijalog.Modal || !dijalog.Visible || odgovoreni.Contains(dijalog) || odgovoriNaCekanju.Count == 0)
+                    if (!dijalog.Modal || !dijalog.Visible || dijalog == zadnji || odgovoriNaCekanju.Count == 0)
                         continue;
-                    odgovoreni.Add(dijalog);
+                    zadnji = dijalog;
                     object odgovor = odgovoriNaCekanju.Dequeue();
                     if (odgovor is DialogResult)
                         dijalog.DialogResult = (DialogResult)odgovor;
+                    else if (odgovor is Action<Form>)
+                        ((Action<Form>)odgovor)(dijalog);
                     else
                     {
                         foreach (Control c in dijalog.Controls)

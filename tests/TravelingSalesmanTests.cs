@@ -138,14 +138,15 @@ namespace OptimizationFramework.Tests
         public void ParametriForm_OkWithANonNumber_KeepsTheDialogOpen()
         {
             parametriForm dialog = new parametriForm(new Parametri());
-            dialog.Show();
-            TestHelpers.Find<TextBox>(dialog, "textBoxVelicinaPopulacije").Text = "sto";
+            Action<Form> upisiSto = delegate(Form d)
+            {
+                TestHelpers.Find<TextBox>(d, "textBoxVelicinaPopulacije").Text = "sto";
+                d.BeginInvoke(new MethodInvoker(TestHelpers.Find<Button>(d, "buttonOK").PerformClick));
+            };
 
-            TestHelpers.Odgovori(DialogResult.OK);
-            TestHelpers.Find<Button>(dialog, "buttonOK").PerformClick();
+            TestHelpers.Odgovori(upisiSto, DialogResult.OK, DialogResult.Cancel);
+            Assert.AreEqual(DialogResult.Cancel, dialog.ShowDialog());
             TestHelpers.Odgovoreno();
-
-            Assert.AreEqual(DialogResult.None, dialog.DialogResult);
             dialog.Dispose();
         }
 

@@ -455,7 +455,6 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 			// 
 			// buttonOK
 			// 
-			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOK.Location = new System.Drawing.Point(240, 248);
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.TabIndex = 1;
@@ -496,8 +495,8 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
-			// Convert.ToInt32 throws FormatException on empty or non-numeric text. The dialog then
-			// stays open, so the text can be corrected and the next OK writes every field again.
+			// Convert.ToInt32 throws FormatException on empty or non-numeric text. The dialog closes
+			// as OK only after every field is written, so bad text keeps it open to be corrected.
 			try
 			{
 				this.Parametri.VelPopulacije = Convert.ToInt32(this.textBoxVelicinaPopulacije.Text);
@@ -563,11 +562,11 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 					this.Parametri.VrstaMutacije = 2;
 				}
 				this.Parametri.VjerojatnostMutacije = (short)this.vjerojatnostMutacijeUpDown.Value;
+				this.DialogResult = DialogResult.OK;
 			}
 			catch (FormatException)
 			{
 				MessageBox.Show(this, "Parametri moraju biti brojevi!", "Greška");
-				this.DialogResult = DialogResult.None;
 			}
 		}
 
