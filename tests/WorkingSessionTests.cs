@@ -54,6 +54,17 @@ namespace OptimizationFramework.Tests
         }
 
         [Test]
+        public void CheckSyntax_WritesAMistypedProblemsErrorToTheOutput()
+        {
+            Otvori(new global::LinearProgramming_SIMPLEX.LinearProgrammingProblem(TestHelpers.ExtendData(path), ImplementedAlgorithmType.SIMPLEX));
+            TestHelpers.Find<RichTextBox>(window, "rtbProblem").Text = "dim=2;max 3x1 + 2x2;u1 x1 + x2 <= 4;x";
+
+            TestHelpers.Klikni(window, "tsbCheckSyntax");
+
+            Assert.AreEqual("Neispravno zadan problem linearnog programa!\n", TestHelpers.Find<RichTextBox>(window, "rtbOutput").Text);
+        }
+
+        [Test]
         public void Start_AfterNewProblem_AsksForTheInputInsteadOfStarting()
         {
             Otvori(new global::LinearProgramming_SIMPLEX.LinearProgrammingProblem(TestHelpers.ExtendData(path), ImplementedAlgorithmType.SIMPLEX));

@@ -335,8 +335,10 @@ namespace CommonClass
                 else
                     MessageBox.Show("Odaberite ulaznu datoteku ili odaberite tip ulazne datoteke!", "Upozorenje");
             }
-            catch (ParserException exc)
+            catch (Exception exc)
             {
+                // Parsers also throw FormatException and others on a mistyped problem; each is
+                // reported here like a ParserException instead of ending the program.
                 rtbOutput.AppendText(String.Format("{0}\n", exc.Message));
             }
         }
