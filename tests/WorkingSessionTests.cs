@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using CommonClass;
 using NUnit.Framework;
@@ -62,6 +64,21 @@ namespace OptimizationFramework.Tests
             TestHelpers.Klikni(window, "tsbCheckSyntax");
 
             Assert.AreEqual("Neispravno zadan problem linearnog programa!\n", TestHelpers.Find<RichTextBox>(window, "rtbOutput").Text);
+        }
+
+        [Test]
+        public void ClosingTheWindowDuringARun_StopsTheAlgorithm()
+        {
+            Otvori(new global::LinearProgramming_SIMPLEX.LinearProgrammingProblem(TestHelpers.ExtendData(path), ImplementedAlgorithmType.SIMPLEX));
+            TestHelpers.Find<RichTextBox>(window, "rtbProblem").Text = "dim=2;max 3x1 + 2x2;u1 x1 + x2 <= 4;u2 x1 + 3x2 <= 6";
+            TestHelpers.Find<NumericUpDown>(window, "nudBrojGeneracija").Value = 60000;
+            TestHelpers.Klikni(window, "tsbStartAlgorithm");
+            AlgorithmManager manager = TestHelpers.Find<AlgorithmManager>(window, "SimplexGAManagerSimple");
+            Thread radnik = (Thread)manager.GetType().GetField("pokreniAlgoritam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+
+            window.Dispose();
+
+            Assert.IsFalse(radnik.IsAlive);
         }
 
         [Test]

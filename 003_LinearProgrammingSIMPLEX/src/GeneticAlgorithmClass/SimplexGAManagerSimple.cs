@@ -78,6 +78,20 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                 pokreniAlgoritam.Abort();
         }
 
+        /// <summary>
+        /// Zatvoreni prozor zaustavlja algoritam, koji bi inace na kraju javljao prozoru kojeg vise
+        /// nema.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (pokreniAlgoritam != null)
+            {
+                pokreniAlgoritam.Abort();
+                pokreniAlgoritam.Join();
+            }
+            base.Dispose(disposing);
+        }
+
         #region Serialization methods
 
         public SimplexGAManagerSimple(SerializationInfo info, StreamingContext context)

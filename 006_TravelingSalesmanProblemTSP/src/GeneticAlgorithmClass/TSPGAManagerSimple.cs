@@ -40,8 +40,18 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 
             pokreniAlgoritam = new Thread(delegate()
             {
-                Algoritam.Pokreni(zadani, brGradova, kord, generacija);
-                BeginInvoke(new MethodInvoker(Zavrsi));
+                try
+                {
+                    Algoritam.Pokreni(zadani, brGradova, kord, generacija);
+                    BeginInvoke(new MethodInvoker(Zavrsi));
+                }
+                catch (InvalidOperationException exc)
+                {
+                    // Stop that lands in the sort of the population comes wrapped in this
+                    // exception; the abort still ends the thread.
+                    if (!(exc.InnerException is ThreadAbortException))
+                        throw;
+                }
             });
             pokreniAlgoritam.IsBackground = true;
             pokreniAlgoritam.Priority = ThreadPriority.Lowest;
@@ -106,6 +116,20 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
             parametriForm parametriform = new parametriForm(parametri);
             if (parametriform.ShowDialog() == DialogResult.OK)
                 parametri = parametriform.Parametri;
+        }
+
+        /// <summary>
+        /// Zatvoreni prozor zaustavlja algoritam, koji bi inace na kraju javljao prozoru kojeg vise
+        /// nema.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (pokreniAlgoritam != null)
+            {
+                pokreniAlgoritam.Abort();
+                pokreniAlgoritam.Join();
+            }
+            base.Dispose(disposing);
         }
 
         #region Serialization methods

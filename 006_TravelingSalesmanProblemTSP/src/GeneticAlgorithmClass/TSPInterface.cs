@@ -225,7 +225,17 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 				labelGen.Text = "";
 				labelVrijeme.Text = "";
 			}));
-			najbolji = Algoritam.Pokreni(parametri, brGradova, kord, generacija);
+			try
+			{
+				najbolji = Algoritam.Pokreni(parametri, brGradova, kord, generacija);
+			}
+			catch (System.InvalidOperationException exc)
+			{
+				// S T O P koji zaustavi algoritam usred sortiranja populacije stize omotan u ovu
+				// iznimku; dretvu svejedno zavrsava prekid.
+				if (!(exc.InnerException is System.Threading.ThreadAbortException))
+					throw;
+			}
 			stop = System.DateTime.Now;
 			interval = stop-start;
 			crtajStazu = true;
@@ -503,6 +513,12 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 		/// </summary>
 		private void TSPInterface_Closed(object sender, System.EventArgs e)
 		{
+			// Algoritam koji jos radi zaustavlja se prije nego sto prozor nestane.
+			if (pokreniAlgoritam != null)
+			{
+				pokreniAlgoritam.Abort();
+				pokreniAlgoritam.Join();
+			}
 			this.Dispose();
 		}
 	}
