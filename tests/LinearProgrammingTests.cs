@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using CommonClass;
 using LinearProgramming_SIMPLEX;
@@ -101,6 +102,31 @@ namespace OptimizationFramework.Tests
             Assert.AreEqual(0, granice.DonjaGranica[0]);
             Assert.AreEqual(1, granice.DonjaGranica[1], 0.1 + 1e-9);
             Assert.AreEqual(0, granice.DonjaGranica[2]);
+        }
+
+        [Test]
+        public void IzracunajGranice_StoppedByStop_EndsWithTheAbortItself()
+        {
+            Problem problem = new Problem(new double[] { 1, 1, 1, 1 }, new double[,] { { 1, 1, 1, 1, 40 } }, new string[] { "<=" }, 4, 1, 0.01);
+            Exception kraj = null;
+            Thread radnik = new Thread(delegate()
+            {
+                try
+                {
+                    new GraniceProblema(problem, 0.1).IzracunajGranice();
+                }
+                catch (Exception exc)
+                {
+                    kraj = exc;
+                }
+            });
+
+            radnik.Start();
+            Thread.Sleep(200);
+            radnik.Abort();
+            radnik.Join();
+
+            Assert.IsInstanceOf<ThreadAbortException>(kraj);
         }
 
         [Test]

@@ -343,6 +343,12 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
                     }
                 }
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                // Stop aborts the search; the abort must stay an abort so that it ends the thread
+                // quietly instead of becoming an error that ends the program.
+                throw;
+            }
             catch (Exception e)
             {
                 // Rethrows with the message only. Callers get a plain Exception and lose the
