@@ -106,6 +106,19 @@ namespace OptimizationFramework.Tests
         }
 
         [Test]
+        public void Open_ABrokenFile_WritesItsErrorToTheOutput()
+        {
+            File.WriteAllText(path + ".xml", "<tsp><info>");
+            Otvori(new global::TravelingSalesmanProblem_TSP.TravelingSalesmanProblem_TSP(TestHelpers.ExtendData(path), ImplementedAlgorithmType.GA));
+
+            TestHelpers.Odgovori(path + ".xml");
+            TestHelpers.Klikni(window, "tsbOpen");
+            TestHelpers.Odgovoreno();
+
+            StringAssert.Contains("info", TestHelpers.Find<RichTextBox>(window, "rtbOutput").Text);
+        }
+
+        [Test]
         public void Save_AfterNewProblem_DoesNotOverwriteTheOpenedFile()
         {
             String opened = path + ".xml";

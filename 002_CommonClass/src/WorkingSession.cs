@@ -92,6 +92,12 @@ namespace CommonClass
                 {
                     _inputParserFormat = ProblemDefinition(reader.ReadToEnd(),System.IO.Path.GetExtension(openFile.FileName));
                 }
+                catch (Exception exc)
+                {
+                    // A parser that reads the text when it is created (XML) fails here on a
+                    // broken file; the error is reported like one from CheckSyntaks.
+                    rtbOutput.AppendText(String.Format("{0}\n", exc.GetBaseException().Message));
+                }
                 finally
                 {
                     reader.Close();
