@@ -344,7 +344,7 @@ namespace CommonClass
             catch (Exception exc)
             {
                 // Parsers also throw FormatException and others on a mistyped problem; each is
-                // reported here like a ParserException instead of ending the program.
+                // reported here like a ParserException.
                 rtbOutput.AppendText(String.Format("{0}\n", exc.Message));
             }
         }

@@ -345,8 +345,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
             }
             catch (System.Threading.ThreadAbortException)
             {
-                // Stop aborts the search; the abort must stay an abort so that it ends the thread
-                // quietly instead of becoming an error that ends the program.
+                // Stop aborts the search, and the abort is passed on unchanged.
                 throw;
             }
             catch (Exception e)

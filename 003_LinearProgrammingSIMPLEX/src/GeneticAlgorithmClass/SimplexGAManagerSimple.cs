@@ -79,8 +79,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
         }
 
         /// <summary>
-        /// Zatvoreni prozor zaustavlja algoritam, koji bi inace na kraju javljao prozoru kojeg vise
-        /// nema.
+        /// Zatvaranje prozora zaustavlja algoritam koji jos radi.
         /// </summary>
         protected override void Dispose(bool disposing)
         {

@@ -31,8 +31,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
         public ArrayList SortPop;
 
         /// <summary>
-        /// One generator for all crossovers and mutations: generators made one after another in a
-        /// fast loop can get the same time seed and repeat the same draws.
+        /// One generator serves all crossovers and mutations of this algorithm.
         /// </summary>
         private Random slucajni = new Random();
 

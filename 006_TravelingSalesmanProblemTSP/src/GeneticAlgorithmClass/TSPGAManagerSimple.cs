@@ -119,8 +119,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
         }
 
         /// <summary>
-        /// Zatvoreni prozor zaustavlja algoritam, koji bi inace na kraju javljao prozoru kojeg vise
-        /// nema.
+        /// Zatvaranje prozora zaustavlja algoritam koji jos radi.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
