@@ -75,6 +75,12 @@ namespace OptimizationFramework.Tests
             TestHelpers.Klikni(window, "tsbStartAlgorithm");
             AlgorithmManager manager = TestHelpers.Find<AlgorithmManager>(window, "SimplexGAManagerSimple");
             Thread radnik = (Thread)manager.GetType().GetField("pokreniAlgoritam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!TestHelpers.Find<RichTextBox>(window, "rtbOutput").Text.Contains("Generacaija") && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
 
             window.Dispose();
 

@@ -6,6 +6,12 @@ namespace CommonClass
 
         protected override void Dispose(bool disposing)
         {
+            // The manager goes first: it stops its run while the window's controls still have
+            // their handles, so the run never writes to a control that is already gone.
+            if (disposing && (algorithmManager != null))
+            {
+                algorithmManager.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -83,7 +83,7 @@ namespace LinearProgramming_SIMPLEX.GeneticAlgorithmClass
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (pokreniAlgoritam != null)
+            if (disposing && pokreniAlgoritam != null)
             {
                 pokreniAlgoritam.Abort();
                 pokreniAlgoritam.Join();

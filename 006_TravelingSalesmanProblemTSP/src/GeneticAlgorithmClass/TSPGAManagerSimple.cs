@@ -123,7 +123,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (pokreniAlgoritam != null)
+            if (disposing && pokreniAlgoritam != null)
             {
                 pokreniAlgoritam.Abort();
                 pokreniAlgoritam.Join();
