@@ -71,7 +71,7 @@ namespace OptimizationFramework.Tests
         {
             Otvori(new global::LinearProgramming_SIMPLEX.LinearProgrammingProblem(TestHelpers.ExtendData(path), ImplementedAlgorithmType.SIMPLEX));
             TestHelpers.Find<RichTextBox>(window, "rtbProblem").Text = "dim=2;max 3x1 + 2x2;u1 x1 + x2 <= 4;u2 x1 + 3x2 <= 6";
-            TestHelpers.Find<NumericUpDown>(window, "nudBrojGeneracija").Value = 60000;
+            TestHelpers.Find<NumericUpDown>(window, "nudBrojGeneracija").Value = 1000000;
             TestHelpers.Klikni(window, "tsbStartAlgorithm");
             AlgorithmManager manager = TestHelpers.Find<AlgorithmManager>(window, "SimplexGAManagerSimple");
             Thread radnik = (Thread)manager.GetType().GetField("pokreniAlgoritam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
