@@ -40,8 +40,6 @@ namespace CapitalBudgetingProblem
             switch (algorithmType)
             {
                 case ImplementedAlgorithmType.exhaustiveSearch:
-                    this.algorithmManager = new AlgorithmManager();
-                    break;
                 case ImplementedAlgorithmType.branchAndBound:
                     this.algorithmManager = new AlgorithmManager();
                     break;

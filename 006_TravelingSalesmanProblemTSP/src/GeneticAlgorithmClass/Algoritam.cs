@@ -150,8 +150,18 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
                 SortPop.Add(k);
             }
 
-            SortPop.Sort();
-            Populacija.Sort();
+            try
+            {
+                SortPop.Sort();
+                Populacija.Sort();
+            }
+            catch (InvalidOperationException exc)
+            {
+                // Stop that lands in a comparison comes wrapped in this exception. The abort is
+                // raised again at the end of this block and ends the thread.
+                if (!(exc.InnerException is System.Threading.ThreadAbortException))
+                    throw;
+            }
         }
 
         public void PrirodnaSelekcija()

@@ -40,18 +40,8 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 
             pokreniAlgoritam = new Thread(delegate()
             {
-                try
-                {
-                    Algoritam.Pokreni(zadani, brGradova, kord, generacija);
-                    BeginInvoke(new MethodInvoker(Zavrsi));
-                }
-                catch (InvalidOperationException exc)
-                {
-                    // Stop that lands in the sort of the population comes wrapped in this
-                    // exception; the abort still ends the thread.
-                    if (!(exc.InnerException is ThreadAbortException))
-                        throw;
-                }
+                Algoritam.Pokreni(zadani, brGradova, kord, generacija);
+                BeginInvoke(new MethodInvoker(Zavrsi));
             });
             pokreniAlgoritam.IsBackground = true;
             pokreniAlgoritam.Priority = ThreadPriority.Lowest;

@@ -225,17 +225,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
 				labelGen.Text = "";
 				labelVrijeme.Text = "";
 			}));
-			try
-			{
-				najbolji = Algoritam.Pokreni(parametri, brGradova, kord, generacija);
-			}
-			catch (System.InvalidOperationException exc)
-			{
-				// S T O P koji zaustavi algoritam usred sortiranja populacije stize omotan u ovu
-				// iznimku; dretvu svejedno zavrsava prekid.
-				if (!(exc.InnerException is System.Threading.ThreadAbortException))
-					throw;
-			}
+			najbolji = Algoritam.Pokreni(parametri, brGradova, kord, generacija);
 			stop = System.DateTime.Now;
 			interval = stop-start;
 			crtajStazu = true;
