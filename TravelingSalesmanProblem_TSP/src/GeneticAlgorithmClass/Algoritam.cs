@@ -239,7 +239,6 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
             // The child starts with the first city of parent 1; each step then looks at the city
             // following the last added one in both parents.
             gDijete.Add(parent1[0]); // prvi element djeteta je uzet iz prvog roditelja
-            Random rr = slucajni;
             for (int i = 1; i < parent1.Count; i++)
             {
                 int indexP1 = (parent1.IndexOf(gDijete[i - 1]) + 1 ) % _brojGradova ;
@@ -251,7 +250,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
                 {
                     int novi;
                     do
-                    { novi = rr.Next(_brojGradova); }
+                    { novi = slucajni.Next(_brojGradova); }
                     while (gDijete.IndexOf(novi) != -1);
 
                     gDijete.Add(novi);
@@ -354,10 +353,9 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
             bool testP1 = true;
             bool testP2 = true;
 
-            Random rr = slucajni;
             // Builds a subtour out from a random city: parent 1 is walked backward and prepended,
             // parent 2 forward and appended, each until it reaches a city already in the child.
-            int random = rr.Next(_brojGradova);
+            int random = slucajni.Next(_brojGradova);
             int indexP1 = Rod1.Chromosome.IndexOf(random);
             int indexP2 = Rod2.Chromosome.IndexOf(random);
 
@@ -399,7 +397,7 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
             // Cities not reached by either walk are appended in random order.
             while (gDijete.Count < _brojGradova)
             {
-                random = rr.Next(_brojGradova);
+                random = slucajni.Next(_brojGradova);
                 if (gDijete.Contains(random))
                     continue;
                 else
@@ -422,10 +420,9 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
                 genomZaMutirati.Add(broj);
             }
 
-            Random r = slucajni;
             // Both positions may coincide, giving an unchanged tour.
-            int mjesto1 = r.Next(_brojGradova);
-            int mjesto2 = r.Next(_brojGradova);
+            int mjesto1 = slucajni.Next(_brojGradova);
+            int mjesto2 = slucajni.Next(_brojGradova);
 
             int inicijalizacija = (int)genomZaMutirati[mjesto1];
             genomZaMutirati[mjesto1] = genomZaMutirati[mjesto2];
@@ -445,9 +442,8 @@ namespace TravelingSalesmanProblem_TSP.GeneticAlgorithmClass
                 genomZaMutirati.Add(broj);
             }
 
-            Random r = slucajni;
-            int mjesto1 = r.Next(_brojGradova);
-            int mjesto2 = r.Next(_brojGradova);
+            int mjesto1 = slucajni.Next(_brojGradova);
+            int mjesto2 = slucajni.Next(_brojGradova);
 
             int inicijalizacija = (int)genomZaMutirati[mjesto1];
             genomZaMutirati[mjesto1] = genomZaMutirati[mjesto2];
